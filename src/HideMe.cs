@@ -1,4 +1,3 @@
-using Es.InkPainter;
 using UnityEngine;
 
 public class HideMe : MonoBehaviour
