@@ -122,6 +122,6 @@ public class CLManager : MonoBehaviour
     {
         // Clears every PlayerPrefs key, including the control scheme and unlock flags.
         PlayerPrefs.DeleteAll();
-        SceneManager.LoadScene("LevelSlector");
+        SceneManager.LoadScene("LevelSelector");
     }
 }
