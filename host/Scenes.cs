@@ -347,6 +347,8 @@ public static class Scenes
         cutCamera.gameObject.AddComponent<Camera>();
         cutCamera.gameObject.AddComponent<BoxCollider>();
         cutCamera.InitialPoint = Objs("CameraPoint", 10, null, true);
+        for (int i = 0; i < 10; i++)
+            At(cutCamera.InitialPoint[i], i * 10, 5, -10);
         cutCamera.Targets = gm.levelPosition;
         Trigger("PickKids").AddComponent<PickKids>().Next = cutCamera.gameObject;
         Trigger("Finish").AddComponent<LevelFinisher>().WinDelay = 1;
