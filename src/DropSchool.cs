@@ -88,14 +88,13 @@ public class DropSchool : MonoBehaviour
         if (FatherOut == true)
         {
             GM.Father.SetActive(true);
-            // The father and mother both use SonPositionOut as their exit point.
-            GM.Father.transform.position = SonPositionOut.transform.position;
+            GM.Father.transform.position = FatherPositionOut.transform.position;
             GM.Father.GetComponent<NavMeshTest>().Destination = Destination;
         }
         if (MotherOut == true)
         {
             GM.Mother.SetActive(true);
-            GM.Mother.transform.position = SonPositionOut.transform.position;
+            GM.Mother.transform.position = MotherPositionOut.transform.position;
             GM.Mother.GetComponent<NavMeshTest>().Destination = Destination;
         }
 
