@@ -18,6 +18,7 @@ public class GameTest
         Console.SetOut(output);
         PlayerPrefs.DeleteAll();
         Time.timeScale = 1;
+        Time.time = 0;
         PlayerControl.stopControls = false;
         GameManager.Run = false;
         Input.keys.Clear();
