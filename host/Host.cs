@@ -45,21 +45,19 @@ public static class Host
             return;
         try
         {
-            KeyCode key = KeyCode.Escape;
-            bool isKey = w.Length > 1 && Enum.TryParse(w[1], out key);
             if (w[0] == "click")
                 Click(Find(w[1]), w[2], w.Length > 3 ? w[3] : null);
             else if (w[0] == "drag")
                 Find(w[1]).GetComponent<Scrollbar>().value = Number(w[2]);
-            else if (w[0] == "press" && isKey)
+            else if (w[0] == "press")
             {
-                Input.keys.Add(key);
-                Input.keysDown.Add(key);
+                Input.keys.Add(Enum.Parse<KeyCode>(w[1]));
+                Input.keysDown.Add(Enum.Parse<KeyCode>(w[1]));
             }
-            else if (w[0] == "release" && isKey)
+            else if (w[0] == "release")
             {
-                Input.keys.Remove(key);
-                Input.keysUp.Add(key);
+                Input.keys.Remove(Enum.Parse<KeyCode>(w[1]));
+                Input.keysUp.Add(Enum.Parse<KeyCode>(w[1]));
             }
             else if (w[0] == "mouse")
             {

@@ -11,9 +11,9 @@ namespace UnityEngine
     {
         public static List<GameObject> objects = new List<GameObject>();
         public static Dictionary<string, System.Action> scenes = new Dictionary<string, System.Action>();
-        public static string pendingScene;
-        public static AsyncOperation loading;
-        public static int frame;
+        internal static string pendingScene;
+        internal static AsyncOperation loading;
+        internal static int frame;
         internal static List<Coroutine> coroutines = new List<Coroutine>();
         internal static List<Invocation> invokes = new List<Invocation>();
         internal static List<Object> destroys = new List<Object>();
@@ -153,7 +153,7 @@ namespace UnityEngine
             }
         }
 
-        public static object Call(object target, string method, object value)
+        internal static object Call(object target, string method, object value)
         {
             string key = target.GetType().FullName + "." + method;
             MethodInfo m;
