@@ -279,7 +279,6 @@ public static class Scenes
         gm.SuccessFailCam = Obj("SuccessFailCam", null, false);
         gm.SuccessFailCam.AddComponent<Camera>();
         gm.SuccessFailCam.AddComponent<Success>();
-        gm.SelectedRoom = new GameObject[0];
 
         CharacterControls controls = Obj("CharacterControls").AddComponent<CharacterControls>();
         controls.Setting = gm.Setting;

@@ -47,12 +47,10 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public int oneShots;
-        public AudioClip lastClip;
 
         public void PlayOneShot(AudioClip clip, float volumeScale)
         {
             oneShots++;
-            lastClip = clip;
         }
     }
 

@@ -109,7 +109,7 @@ namespace UnityEngine
         {
             if (scenes.ContainsKey(name))
                 return true;
-            Debug.LogError("Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
+            Debug.Log("Error: Scene '" + name + "' couldn't be loaded because it has not been added to the build settings");
             return false;
         }
 
@@ -243,11 +243,6 @@ namespace UnityEngine
         public static void Log(object message)
         {
             System.Console.WriteLine(message);
-        }
-
-        public static void LogError(object message)
-        {
-            System.Console.WriteLine("Error: " + message);
         }
 
         public static void LogException(System.Exception e)
