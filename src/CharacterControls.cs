@@ -41,6 +41,7 @@ public class CharacterControls : MonoBehaviour
         }
         // C_Num keeps the chosen scheme across sessions.
         PlayerPrefs.SetInt("C_Num", ControlValue);
+        GM.ControlNumber = ControlValue;
         value = ControlValue;
 
         GM.ControlsTutorial.SetActive(true);

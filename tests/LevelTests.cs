@@ -197,5 +197,8 @@ public class LevelTests : GameTest
         Play("click CharacterControls Tutorial");
         Assert.False(On("PopupCanvas") || On("ControlsTutorial") || On("ControlsPage2"));
         Assert.True(On("Controls2"));
+        Play("enter PickMe Mother; wait 0.04; click References LevelStatements; click References LevelStatements; click References BoxOff");
+        Assert.True(On("Controls2"));
+        Assert.False(On("Controls0"));
     }
 }
