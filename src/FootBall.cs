@@ -4,7 +4,7 @@ using UnityEngine;
 
 /// <summary>
 /// Passing mini-game. Each pass kicks the ball to a child and then back, and both buttons stay
-/// locked until the outbound leg ends.
+/// locked until the return leg ends.
 /// </summary>
 public class FootBall : MonoBehaviour
 {
@@ -60,10 +60,6 @@ public class FootBall : MonoBehaviour
         yield return new WaitForSeconds(4f);
         count++;
 
-        // The buttons come back before the return kick, so a new pass can start while the ball is
-        // still returning.
-        myButtons[0].GetComponent<UnityEngine.UI.Button>().interactable = true;
-        myButtons[1].GetComponent<UnityEngine.UI.Button>().interactable = true;
         // The ball is held kinematic for 0.2 seconds between the two legs.
         this.GetComponent<Rigidbody>().isKinematic = true;
         yield return new WaitForSeconds(0.2f);
@@ -80,6 +76,8 @@ public class FootBall : MonoBehaviour
         this.GetComponent<Rigidbody>().isKinematic = true;
         yield return new WaitForSeconds(0.2f);
         this.GetComponent<Rigidbody>().isKinematic = false;
+        myButtons[0].GetComponent<UnityEngine.UI.Button>().interactable = true;
+        myButtons[1].GetComponent<UnityEngine.UI.Button>().interactable = true;
     }
 
     public void FatherToSon()
@@ -111,8 +109,6 @@ public class FootBall : MonoBehaviour
 
 
 
-        myButtons[0].GetComponent<UnityEngine.UI.Button>().interactable = true;
-        myButtons[1].GetComponent<UnityEngine.UI.Button>().interactable = true;
         this.GetComponent<Rigidbody>().isKinematic = true;
         yield return new WaitForSeconds(0.2f);
         this.GetComponent<Rigidbody>().isKinematic = false;
@@ -126,5 +122,7 @@ public class FootBall : MonoBehaviour
         this.GetComponent<Rigidbody>().isKinematic = true;
         yield return new WaitForSeconds(0.2f);
         this.GetComponent<Rigidbody>().isKinematic = false;
+        myButtons[0].GetComponent<UnityEngine.UI.Button>().interactable = true;
+        myButtons[1].GetComponent<UnityEngine.UI.Button>().interactable = true;
     }
 }

@@ -119,6 +119,11 @@ public class InsideDoor : MonoBehaviour
     IEnumerator OtherCloseDoor()
     {
         yield return new WaitForSeconds(4);
+        // A player walking through holds the trigger off; its CloseDoor closes the door.
+        if (!GetComponent<BoxCollider>().enabled)
+        {
+            yield break;
+        }
         GetComponent<BoxCollider>().enabled = true;
         DoorAnim.SetBool("Iopen", false);
 

@@ -22,6 +22,9 @@ public class MoveMouse : MonoBehaviour {
 		}
 
         // Runs even while controls are paused, so the character keeps falling.
+        if (controller.isGrounded) {
+            moveVector = Vector3.zero;
+        }
         moveVector += Physics.gravity; // apply gravity to the player
         controller.Move(moveVector * Time.deltaTime);
     }

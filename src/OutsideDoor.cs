@@ -120,6 +120,11 @@ public class OutsideDoor : MonoBehaviour
     IEnumerator OtherCloseDoor()
     {
         yield return new WaitForSeconds(4f);
+        // A player walking through holds the trigger off; its CloseDoor closes the door.
+        if (!GetComponent<BoxCollider>().enabled)
+        {
+            yield break;
+        }
         GetComponent<BoxCollider>().enabled = true;
         DoorAnim.SetBool("Oopen", false);
     }

@@ -30,10 +30,11 @@ public class FamilyTests : GameTest
         Assert.Equal(new Vector3(-250, 50, 800), Get<Rigidbody>("FootBall").force);
         Play("wait 4.1");
         Assert.Equal(1, Get<FootBall>("FootBall").count);
-        Assert.True(Get<Button>("PassDaughter").interactable && Get<Button>("PassSon").interactable);
+        Assert.False(Get<Button>("PassDaughter").interactable || Get<Button>("PassSon").interactable);
         Assert.Equal("Pass the Ball to Your Son", Get<Text>("PassText").text);
         Play("wait 5.4");
         Assert.Equal(new Vector3(0, 100, 0), Get<Rigidbody>("FootBall").force);
+        Assert.True(Get<Button>("PassDaughter").interactable && Get<Button>("PassSon").interactable);
         Play("exit PlayGame FootBall; wait 0.1");
         Assert.False(On("PassControls"));
         Play("enter FailFootball FootBall");
@@ -50,7 +51,7 @@ public class FamilyTests : GameTest
         Begin(7);
         string[] passes = { "FatherToDaughter", "FatherToSon", "FatherToSon", "FatherToDaughter", "FatherToSon" };
         foreach (string pass in passes)
-            Play("click FootBall " + pass + "; wait 6.5");
+            Play("click FootBall " + pass + "; wait 11.7");
         Assert.Equal(5, Get<FootBall>("FootBall").count);
         Play("wait 2.1");
         Assert.False(On("Win") || On("Loose"));

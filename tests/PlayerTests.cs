@@ -30,6 +30,11 @@ public class PlayerTests : GameTest
         Play("mouse 10 0; wait 0.04");
         Assert.Equal(20, Obj("MoveMouse").transform.eulerAngles.y, 1);
         Assert.True(Obj("MoveMouse").transform.position.y < height);
+        Get<CharacterController>("MoveMouse").isGrounded = true;
+        Play("wait 1");
+        height = Obj("MoveMouse").transform.position.y;
+        Play("wait 0.04");
+        Assert.True(height - Obj("MoveMouse").transform.position.y < 1);
     }
 
     [Fact]

@@ -78,6 +78,8 @@ namespace UnityEngine
 
     public class CharacterController : Collider
     {
+        public bool isGrounded;
+
         public void Move(Vector3 motion)
         {
             transform.position += motion;
