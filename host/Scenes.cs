@@ -245,9 +245,9 @@ public static class Scenes
         gm.Setting = Obj("Setting", popups, false);
         gm.TutorialPanel = Obj("TutorialPanel", popups, false);
         Tutorial tutorial = gm.TutorialPanel.AddComponent<Tutorial>();
-        tutorial.tt = new Tutorial.Ttutorial[3];
+        tutorial.tt = new Tutorial.TutorialStep[3];
         for (int i = 0; i < 3; i++)
-            tutorial.tt[i] = new Tutorial.Ttutorial { Image = Obj("StepImage" + i, gm.TutorialPanel, false), Arrow = Obj("StepArrow" + i, gm.TutorialPanel, false), Text = Obj("StepText" + i, gm.TutorialPanel, false) };
+            tutorial.tt[i] = new Tutorial.TutorialStep { Image = Obj("StepImage" + i, gm.TutorialPanel, false), Arrow = Obj("StepArrow" + i, gm.TutorialPanel, false), Text = Obj("StepText" + i, gm.TutorialPanel, false) };
         tutorial.OkButton = Obj("TutorialOk", gm.TutorialPanel, false);
 
         gm.PlayerControl = Obj("PlayerControl");

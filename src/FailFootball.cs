@@ -25,10 +25,10 @@ public class FailFootball : MonoBehaviour
         if(other.gameObject.tag == "FootBall")
         {
             failText.SetActive(true);
-            Invoke("FailInSceonds", 4);
+            Invoke("FailInSeconds", 4);
         }
     }
-    void FailInSceonds()
+    void FailInSeconds()
     {
         failText.SetActive(false);
         GM.failLevel();

@@ -20,7 +20,7 @@ public class MainMenu : MonoBehaviour
     void Start()
     {
         Time.timeScale = 1;
-        StartCoroutine(PlayCortine());
+        StartCoroutine(PlayCoroutine());
     }
 
     void Update()
@@ -68,7 +68,7 @@ public class MainMenu : MonoBehaviour
     {
         Application.OpenURL("https://play.google.com/store/apps/details?id=" + AdUnits.BUNDLE_ID);
     }
-    IEnumerator PlayCortine()
+    IEnumerator PlayCoroutine()
     {
         yield return new WaitForSeconds(2f);
     }

@@ -4,21 +4,21 @@ using UnityEngine;
 
 public class Tutorial : MonoBehaviour {
 	[System.Serializable]
-	public class Ttutorial{
+	public class TutorialStep{
 		public GameObject Image;
 		public GameObject Arrow;
 		public GameObject Text;
 	}
-	public Ttutorial[] tt;
+	public TutorialStep[] tt;
 	public GameObject OkButton;
 	private int counter;
 	public GameManager GM;
 	// Use this for initialization
 	void Start () {
-		// tt needs at least one step, or Aaa fails on index 0.
+		// tt needs at least one step, or ShowStep fails on index 0.
 		counter = 0;
 		GM=FindObjectOfType<GameManager> ();
-		StartCoroutine (Aaa ());
+		StartCoroutine (ShowStep ());
 	}
 	
 	// Update is called once per frame
@@ -28,7 +28,7 @@ public class Tutorial : MonoBehaviour {
 	/// <summary>
 	/// Reveals the current step's image, arrow and text 0.5 s apart, then shows OkButton 2 s later.
 	/// </summary>
-	IEnumerator Aaa()
+	IEnumerator ShowStep()
 	{
 		yield return new WaitForSeconds (0.5f);
 		tt [counter].Image.SetActive (true);
@@ -54,7 +54,7 @@ public class Tutorial : MonoBehaviour {
 
 			OkButton.SetActive (false);
 			counter++;
-			StartCoroutine (Aaa());
+			StartCoroutine (ShowStep());
 
 		} else {
             print("asasas");
