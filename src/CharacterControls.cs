@@ -26,7 +26,7 @@ public class CharacterControls : MonoBehaviour
     public void SettingPopUp()
     {
         GM.PopupCanvas.gameObject.SetActive(true);
-        GM.Setting.gameObject.SetActive(true);
+        GM.Setting.SetActive(true);
     }
 
     /// <summary>
@@ -47,7 +47,7 @@ public class CharacterControls : MonoBehaviour
         GM.ControlsTutorial.SetActive(true);
         GM.ControlsTutorial.transform.GetChild(ControlValue).gameObject.SetActive(true);
 
-        GM.Setting.gameObject.SetActive(false);
+        GM.Setting.SetActive(false);
     }
 
     public void Tutorial()

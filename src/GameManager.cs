@@ -353,7 +353,7 @@ public class GameManager : MonoBehaviour
         {
             // Types one character every 0.05 s with a click each, so a 100-character briefing
             // takes about 5 s.
-            StatementText.text += st[i].ToString();
+            StatementText.text += st[i];
             ButtonClick();
             yield return new WaitForSeconds(0.05f);
             
@@ -386,7 +386,7 @@ public class GameManager : MonoBehaviour
     {
         Daughter.SetActive(true);
         PlayerControl.GetComponent<PlayerControl>().CurrentPlayer = Daughter.transform;
-        MainCamera.GetComponent<ThirdPersonOrbitCamBasic>().player = Daughter.transform.transform;
+        MainCamera.GetComponent<ThirdPersonOrbitCamBasic>().player = Daughter.transform;
         Father.GetComponent<BasicBehaviour>().enabled = false;
         Father.GetComponent<MoveBehaviour>().enabled = false;
         Mother.GetComponent<BasicBehaviour>().enabled = false;
@@ -401,7 +401,7 @@ public class GameManager : MonoBehaviour
     {
         Father.SetActive(true);
         PlayerControl.GetComponent<PlayerControl>().CurrentPlayer = Father.transform;
-        MainCamera.GetComponent<ThirdPersonOrbitCamBasic>().player = Father.transform.transform;
+        MainCamera.GetComponent<ThirdPersonOrbitCamBasic>().player = Father.transform;
         Father.GetComponent<BasicBehaviour>().enabled = true;
         Father.GetComponent<MoveBehaviour>().enabled = true;
         Mother.GetComponent<BasicBehaviour>().enabled = false;
@@ -416,7 +416,7 @@ public class GameManager : MonoBehaviour
     {
         Son.SetActive(true);
         PlayerControl.GetComponent<PlayerControl>().CurrentPlayer = Son.transform;
-        MainCamera.GetComponent<ThirdPersonOrbitCamBasic>().player = Son.transform.transform;
+        MainCamera.GetComponent<ThirdPersonOrbitCamBasic>().player = Son.transform;
         Father.GetComponent<BasicBehaviour>().enabled = false;
         Father.GetComponent<MoveBehaviour>().enabled = false;
         Mother.GetComponent<BasicBehaviour>().enabled = false;
@@ -439,7 +439,7 @@ public class GameManager : MonoBehaviour
         PlayerControl.GetComponent<PlayerControl>().CurrentPlayer = Mother.transform;
         Mother.SetActive(true);
 
-        MainCamera.GetComponent<ThirdPersonOrbitCamBasic>().player = Mother.transform.transform;
+        MainCamera.GetComponent<ThirdPersonOrbitCamBasic>().player = Mother.transform;
         Father.GetComponent<BasicBehaviour>().enabled = false;
         Father.GetComponent<MoveBehaviour>().enabled = false;
         Son.GetComponent<BasicBehaviour>().enabled = false;
@@ -491,8 +491,8 @@ public class GameManager : MonoBehaviour
             Daughter = Sister[1];
             DaughterPlayer();
             // The first child of the level zone marks the car's start pose.
-            Car.transform.position = LevelZones[Level].transform.GetChild(0).gameObject.transform.position;
-            Car.transform.rotation = LevelZones[Level].transform.GetChild(0).gameObject.transform.rotation;
+            Car.transform.position = LevelZones[Level].transform.GetChild(0).position;
+            Car.transform.rotation = LevelZones[Level].transform.GetChild(0).rotation;
             Car. GetComponent<CarPlayer>().SitPlayer.SetActive(true);
         }
 
@@ -521,8 +521,8 @@ public class GameManager : MonoBehaviour
             Daughter = Sister[1];
             DaughterPlayer();
             References.GetComponent<OtherDestinations>().enabled = true;
-            Car.transform.position = LevelZones[Level].transform.GetChild(0).gameObject.transform.position;
-            Car.transform.rotation = LevelZones[Level].transform.GetChild(0).gameObject.transform.rotation;
+            Car.transform.position = LevelZones[Level].transform.GetChild(0).position;
+            Car.transform.rotation = LevelZones[Level].transform.GetChild(0).rotation;
             Car.GetComponent<CarPlayer>().SitPlayer.SetActive(true);
         }
         else if (Level == 9)
@@ -547,9 +547,9 @@ public class GameManager : MonoBehaviour
     {
         print(PlayerControl.GetComponent<PlayerControl>().CurrentPlayer.name);
         // CurrentPlayer must already be set by a role switch; level 0 sets none here.
-        PlayerControl.GetComponent<PlayerControl>().CurrentPlayer.transform.position = levelPosition[Level].transform.position;
-        PlayerControl.GetComponent<PlayerControl>().CurrentPlayer.transform.rotation = levelPosition[Level].transform.rotation;
-        Map.GetComponent<MapCanvasController>().playerTransform = PlayerControl.GetComponent<PlayerControl>().CurrentPlayer.transform;
+        PlayerControl.GetComponent<PlayerControl>().CurrentPlayer.position = levelPosition[Level].transform.position;
+        PlayerControl.GetComponent<PlayerControl>().CurrentPlayer.rotation = levelPosition[Level].transform.rotation;
+        Map.GetComponent<MapCanvasController>().playerTransform = PlayerControl.GetComponent<PlayerControl>().CurrentPlayer;
     }
 
     public void PlayerCar()

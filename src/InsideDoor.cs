@@ -34,12 +34,12 @@ public class InsideDoor : MonoBehaviour
             // Collider stays off until CloseDoor so the door is not triggered again while the
             // player walks through.
             GetComponent<BoxCollider>().enabled = false;
-            Player.gameObject.GetComponent<Animator>().Play("DoorWalk");
-            Player.gameObject.GetComponent<BasicBehaviour>().enabled = false;
-            Player.gameObject.GetComponent<MoveBehaviour>().enabled = false;
+            Player.GetComponent<Animator>().Play("DoorWalk");
+            Player.GetComponent<BasicBehaviour>().enabled = false;
+            Player.GetComponent<MoveBehaviour>().enabled = false;
             // Snaps the player to the door's walk-through pose so the door animation lines up.
-            Player.gameObject.transform.position = ObjPosition.transform.position;
-            Player.gameObject.transform.rotation = ObjPosition.transform.rotation;
+            Player.transform.position = ObjPosition.transform.position;
+            Player.transform.rotation = ObjPosition.transform.rotation;
             DoorAnim.SetBool("Iopen", true);
             // Both swaps wait 0.2 s and then only act if the map still tracks this player, so a
             // side character passing does not swap the rooms.
@@ -110,9 +110,9 @@ public class InsideDoor : MonoBehaviour
     {
         // Gives 2 s for the walk-through before control and the trigger come back.
         yield return new WaitForSeconds(2);
-        Player.gameObject.GetComponent<Animator>().Play("Idle");
-        Player.gameObject.GetComponent<BasicBehaviour>().enabled = true;
-        Player.gameObject.GetComponent<MoveBehaviour>().enabled = true;
+        Player.GetComponent<Animator>().Play("Idle");
+        Player.GetComponent<BasicBehaviour>().enabled = true;
+        Player.GetComponent<MoveBehaviour>().enabled = true;
         GetComponent<BoxCollider>().enabled = true;
         DoorAnim.SetBool("Iopen", false);
     }

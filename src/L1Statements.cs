@@ -135,14 +135,14 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < talk1.Length - 1)
                 {
                     Dialogtext.text = talk1[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = talk1[DialogNumber].photo;
+                    DialogPhoto.sprite = talk1[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < talk1.Length)
                 {
 
                     Dialogtext.text = talk1[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = talk1[DialogNumber].photo;
+                    DialogPhoto.sprite = talk1[DialogNumber].photo;
 
                     DialoguesEnd();
                 }
@@ -153,13 +153,13 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < talk2.Length - 1)
                 {
                     Dialogtext.text = talk2[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = talk2[DialogNumber].photo;
+                    DialogPhoto.sprite = talk2[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < talk2.Length)
                 {
                     Dialogtext.text = talk2[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = talk2[DialogNumber].photo;
+                    DialogPhoto.sprite = talk2[DialogNumber].photo;
                     DialoguesEnd();
                     // Only the final talk of a level enables winning, which then happens when the
                     // box is closed.
@@ -174,14 +174,14 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < L2_Talk1.Length - 1)
                 {
                     Dialogtext.text = L2_Talk1[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L2_Talk1[DialogNumber].photo;
+                    DialogPhoto.sprite = L2_Talk1[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < L2_Talk1.Length)
                 {
 
                     Dialogtext.text = L2_Talk1[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L2_Talk1[DialogNumber].photo;
+                    DialogPhoto.sprite = L2_Talk1[DialogNumber].photo;
 
                     DialoguesEnd();
                 }
@@ -192,13 +192,13 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < L2_Talk2.Length - 1)
                 {
                     Dialogtext.text = L2_Talk2[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L2_Talk2[DialogNumber].photo;
+                    DialogPhoto.sprite = L2_Talk2[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < L2_Talk2.Length)
                 {
                     Dialogtext.text = L2_Talk2[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L2_Talk2[DialogNumber].photo;
+                    DialogPhoto.sprite = L2_Talk2[DialogNumber].photo;
                     DialoguesEnd();
                 }
             }
@@ -208,13 +208,13 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < L2_Talk3.Length - 1)
                 {
                     Dialogtext.text = L2_Talk3[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L2_Talk3[DialogNumber].photo;
+                    DialogPhoto.sprite = L2_Talk3[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < L2_Talk3.Length)
                 {
                     Dialogtext.text = L2_Talk3[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L2_Talk3[DialogNumber].photo;
+                    DialogPhoto.sprite = L2_Talk3[DialogNumber].photo;
                     DialoguesEnd();
                     AllowWin = true;
                 }
@@ -227,14 +227,14 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < L4_Talk1.Length - 1)
                 {
                     Dialogtext.text = L4_Talk1[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L4_Talk1[DialogNumber].photo;
+                    DialogPhoto.sprite = L4_Talk1[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < L4_Talk1.Length)
                 {
 
                     Dialogtext.text = L4_Talk1[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L4_Talk1[DialogNumber].photo;
+                    DialogPhoto.sprite = L4_Talk1[DialogNumber].photo;
 
                     DialoguesEnd();
                 }
@@ -245,13 +245,13 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < L4_Talk2.Length - 1)
                 {
                     Dialogtext.text = L4_Talk2[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L4_Talk2[DialogNumber].photo;
+                    DialogPhoto.sprite = L4_Talk2[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < L4_Talk2.Length)
                 {
                     Dialogtext.text = L4_Talk2[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L4_Talk2[DialogNumber].photo;
+                    DialogPhoto.sprite = L4_Talk2[DialogNumber].photo;
                     DialoguesEnd();
                 }
             }
@@ -264,14 +264,14 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < L6_Talk1.Length - 1)
                 {
                     Dialogtext.text = L6_Talk1[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L6_Talk1[DialogNumber].photo;
+                    DialogPhoto.sprite = L6_Talk1[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < L6_Talk1.Length)
                 {
 
                     Dialogtext.text = L6_Talk1[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L6_Talk1[DialogNumber].photo;
+                    DialogPhoto.sprite = L6_Talk1[DialogNumber].photo;
 
                     DialoguesEnd();
                 }
@@ -282,13 +282,13 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < L6_Talk2.Length - 1)
                 {
                     Dialogtext.text = L6_Talk2[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L6_Talk2[DialogNumber].photo;
+                    DialogPhoto.sprite = L6_Talk2[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < L6_Talk2.Length)
                 {
                     Dialogtext.text = L6_Talk2[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L6_Talk2[DialogNumber].photo;
+                    DialogPhoto.sprite = L6_Talk2[DialogNumber].photo;
                     DialoguesEnd();
                 }
             }
@@ -298,13 +298,13 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < L6_Talk3.Length - 1)
                 {
                     Dialogtext.text = L6_Talk3[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L6_Talk3[DialogNumber].photo;
+                    DialogPhoto.sprite = L6_Talk3[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < L6_Talk3.Length)
                 {
                     Dialogtext.text = L6_Talk3[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L6_Talk3[DialogNumber].photo;
+                    DialogPhoto.sprite = L6_Talk3[DialogNumber].photo;
                     DialoguesEnd();
                     AllowWin = true;
                 }
@@ -318,14 +318,14 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < L7_Talk1.Length - 1)
                 {
                     Dialogtext.text = L7_Talk1[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L7_Talk1[DialogNumber].photo;
+                    DialogPhoto.sprite = L7_Talk1[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < L7_Talk1.Length)
                 {
 
                     Dialogtext.text = L7_Talk1[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L7_Talk1[DialogNumber].photo;
+                    DialogPhoto.sprite = L7_Talk1[DialogNumber].photo;
 
                     DialoguesEnd();
                 }
@@ -336,13 +336,13 @@ public class L1Statements : MonoBehaviour
                 if (DialogNumber < L7_Talk2.Length - 1)
                 {
                     Dialogtext.text = L7_Talk2[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L7_Talk2[DialogNumber].photo;
+                    DialogPhoto.sprite = L7_Talk2[DialogNumber].photo;
                     WorkingDialogues();
                 }
                 else if (DialogNumber < L7_Talk2.Length)
                 {
                     Dialogtext.text = L7_Talk2[DialogNumber].Dialogue;
-                    DialogPhoto.GetComponent<Image>().sprite = L7_Talk2[DialogNumber].photo;
+                    DialogPhoto.sprite = L7_Talk2[DialogNumber].photo;
                     DialoguesEnd();
                     // This level ends its last talk by starting the walk to set spots and showing
                     // the mother, not by allowing a win.

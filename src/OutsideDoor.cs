@@ -35,12 +35,12 @@ public class OutsideDoor : MonoBehaviour
             // The collider stays off until CloseDoor so the player cannot retrigger the door
             // mid-animation.
             GetComponent<BoxCollider>().enabled = false;
-            Player.gameObject.GetComponent<Animator>().Play("DoorWalk");
-            Player.gameObject.GetComponent<BasicBehaviour>().enabled = false;
-            Player.gameObject.GetComponent<MoveBehaviour>().enabled = false;
+            Player.GetComponent<Animator>().Play("DoorWalk");
+            Player.GetComponent<BasicBehaviour>().enabled = false;
+            Player.GetComponent<MoveBehaviour>().enabled = false;
             // The player is snapped to a fixed spot so the door walk animation lines up.
-            Player.gameObject.transform.position = ObjPosition.transform.position;
-            Player.gameObject.transform.rotation = ObjPosition.transform.rotation;
+            Player.transform.position = ObjPosition.transform.position;
+            Player.transform.rotation = ObjPosition.transform.rotation;
             DoorAnim.SetBool("Oopen", true);
             // Scenery swaps after a short delay, and only if the map is following this player.
             Invoke("EnableObjects", .2f);
@@ -110,9 +110,9 @@ public class OutsideDoor : MonoBehaviour
     IEnumerator CloseDoor()
     {
         yield return new WaitForSeconds(2f);
-        Player.gameObject.GetComponent<Animator>().Play("Idle");
-        Player.gameObject.GetComponent<BasicBehaviour>().enabled = true;
-        Player.gameObject.GetComponent<MoveBehaviour>().enabled = true;
+        Player.GetComponent<Animator>().Play("Idle");
+        Player.GetComponent<BasicBehaviour>().enabled = true;
+        Player.GetComponent<MoveBehaviour>().enabled = true;
         GetComponent<BoxCollider>().enabled = true;
         DoorAnim.SetBool("Oopen", false);
     }

@@ -14,11 +14,11 @@ public class PlayerRotate : MonoBehaviour {
 		// At exactly 0.5 it does not turn.
 		if (GetComponent<Scrollbar> ().value < 0.5f) {
 
-			CurrentPlayer.transform.Rotate (Vector3.down * Time.deltaTime*50f);
+			CurrentPlayer.Rotate (Vector3.down * Time.deltaTime*50f);
 		}
 		else if(GetComponent<Scrollbar> ().value > 0.5f) {
 
-			CurrentPlayer.transform.Rotate (Vector3.up * Time.deltaTime*50f);
+			CurrentPlayer.Rotate (Vector3.up * Time.deltaTime*50f);
 		}
 	}
     public void abc()

@@ -10,7 +10,7 @@ public class Success : MonoBehaviour {
 		// Target and start position are read once. The object starts 2, 4, 2 units off the player,
 		// then faces the car while drifting left at one unit per second.
 		Target = GM.MainCamera.GetComponent<RCC_Camera> ().playerCar.transform;
-		this.transform.position = GM.PlayerControl.GetComponent<PlayerControl> ().CurrentPlayer.transform.position + new Vector3(2,4,2);
+		this.transform.position = GM.PlayerControl.GetComponent<PlayerControl> ().CurrentPlayer.position + new Vector3(2,4,2);
 	
 	}
 	
