@@ -44,7 +44,6 @@ public GameObject Controls;
 			GM.MainCamera.SetActive (false);
 			GM.GuiOff ();
 			GM.PlayModeGUI [0].SetActive (true);
-			GM.PlayModeGUI [0].SetActive (true);
 		    // GM.Level must be a valid index into LevelZones.
 		    GM.LevelZones[GM.Level].transform.GetChild(0).gameObject.SetActive(true);
             GM.PlayerControl.GetComponent<PlayerControl>().abc();
